@@ -66,9 +66,9 @@ namespace garratix
                     System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls;
                     results = App.RequestAddComputer(token, deployId, computerName);
                 }
-                catch (CookComputing.XmlRpc.XmlRpcFaultException)
+                catch (CookComputing.XmlRpc.XmlRpcFaultException fault)
                 {
-                    var err = new ErrorMessage(ex.Message);
+                    var err = new ErrorMessage(fault.Message);
                     err.Top = 200;
                     err.Left = 550;
                     err.Owner = this;

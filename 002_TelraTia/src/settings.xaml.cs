@@ -44,6 +44,8 @@ namespace TelraTia
             chkShowIconByClock.IsChecked = TelraTia.Properties.Settings.Default.showIconByClock;
 
             bool hostInput = TelraTia.Properties.Settings.Default.hostInputPriority;
+            radioLocalInputPriorityOpt1.IsChecked = hostInput;
+            radioLocalInputPriorityOpt2.IsChecked = !hostInput;
             chkBoxEnableUpdates.IsChecked = TelraTia.Properties.Settings.Default.allowAutoUpdate;
             chkEnableBetaUpdates.IsChecked = TelraTia.Properties.Settings.Default.allowBetaUpdate;
             txtNum.Text = TelraTia.Properties.Settings.Default.logLevelNum;
