@@ -35,8 +35,9 @@ namespace garratix
         /// <param name="e">Actual event.</param>
         private void app_Startup(object sender, StartupEventArgs e)
         {
-            if (e.Args.Length == 0)
+            if (e.Args.Length < 2)
             {
+                this.Shutdown(82);
                 return;
             }
             Token = e.Args[0];
@@ -97,7 +98,7 @@ namespace garratix
             catch (System.Net.WebException e)
             {
                 // This can happen if TLS 1.1 is not available.
-                // Attempt to force TLS 1.1 or greater. We try this ahead of TLS 1.0 since that is more secure.
+                // Attempt to force TLS 1.1 or greater.
                 try
                 {
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 |
@@ -113,10 +114,10 @@ namespace garratix
                 }
                 catch (System.Net.WebException webEx)
                 {
-                    // If that doesn't work, try TLS 1.0
+                    // If that doesn't work, try TLS 1.2 alone
                     try
                     {
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls;
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                         results = RequestAddComputer(token, deployId, computerName);
                     }
                     catch (CookComputing.XmlRpc.XmlRpcFaultException ex)
@@ -157,18 +158,22 @@ namespace garratix
             if (results == null)
             {
                 Logger.Warn("Results did not come back properly.");
-                return;
+                Environment.Exit(82);
             }
 
             var strArr = results.Split(';');
             if (strArr.Length != 3)
             {
                 Logger.Warn("Results were returned as follows: " + results);
-                return;
+                Environment.Exit(82);
             }
 
             Logger.Debug("Writing registry");
             ProcessResults(strArr);
+            if (!Completed)
+            {
+                Environment.Exit(82);
+            }
             Logger.Debug("Exiting application successfully.");
             Environment.Exit(0);
         }

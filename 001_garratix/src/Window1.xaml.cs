@@ -60,10 +60,10 @@ namespace garratix
             catch (System.Net.WebException ex)
             {
                 // This can happen if the default protocol is not accepted.
-                // Attempt TLS 1.0 first.
+                // Attempt TLS 1.2 first.
                 try
                 {
-                    System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls;
+                    System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
                     results = App.RequestAddComputer(token, deployId, computerName);
                 }
                 catch (CookComputing.XmlRpc.XmlRpcFaultException fault)

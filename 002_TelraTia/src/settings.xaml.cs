@@ -263,7 +263,7 @@ namespace TelraTia
                 }
                 else
                 {
-                    isChecked = this.radioLocalInputPriorityOpt2.IsChecked;
+                    isChecked = this.radioLocalInputPriorityOpt1.IsChecked;
                     flag = true;
                     if (isChecked.GetValueOrDefault(flag) & isChecked.HasValue)
                     {
@@ -513,10 +513,16 @@ namespace TelraTia
                 FileName = "cmd.exe",
                 Arguments = text
             };
-            new Process
+            try
             {
-                StartInfo = proc
-            }.Start();
+                new Process
+                {
+                    StartInfo = proc
+                }.Start();
+            }
+            catch (Win32Exception)
+            {
+            }
             if (NumValue > 0) {
                 String logFolderPath = createFilePath();
                 this.GrantAccess(logFolderPath);
@@ -529,7 +535,7 @@ namespace TelraTia
             {
                 DirectoryInfo directoryInfo = new DirectoryInfo(fullPath);
                 DirectorySecurity accessControl = directoryInfo.GetAccessControl();
-                accessControl.AddAccessRule(new FileSystemAccessRule("everyone", FileSystemRights.FullControl, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow));
+                accessControl.AddAccessRule(new FileSystemAccessRule(new System.Security.Principal.SecurityIdentifier(System.Security.Principal.WellKnownSidType.BuiltinUsersSid, null), FileSystemRights.Modify, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow));
                 directoryInfo.SetAccessControl(accessControl);
             }
             catch (Exception ex)
@@ -585,7 +591,7 @@ namespace TelraTia
         }
         private void discardChanges()
         {
-            TelraTia.Properties.Settings.Default.Reset();
+            TelraTia.Properties.Settings.Default.Reload();
         }
         private void ChangeLanguage()
         {
