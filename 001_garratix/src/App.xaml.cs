@@ -203,21 +203,21 @@ namespace garratix
         {
             var account = user + "@lannofen.com";
             var subs = subscriptions.Split(',');
-            var hklm64 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
-            var util = hklm64.OpenSubKey(@"SOFTWARE\lannofen\monitor\client", true);
+            var hklm32 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+            var clientKey = hklm32.OpenSubKey(@"SOFTWARE\lannofen\monitor\client", true);
 
-            if (util == null)
+            if (clientKey == null)
             {
                 Logger.Info("Registry did not exist. Creating Registry key SOFTWARE\\lannofen\\monitor\\client");
-                util = hklm64.CreateSubKey(@"SOFTWARE\lannofen\monitor\client");
-                if (util == null)
+                clientKey = hklm32.CreateSubKey(@"SOFTWARE\lannofen\monitor\client");
+                if (clientKey == null)
                 {
                     Logger.Error("Failed to create lannofen registry key.");
                     return;
                 }
             }
 
-            var lannofen = hklm64.OpenSubKey(@"SOFTWARE\lannofen", true);
+            var lannofen = hklm32.OpenSubKey(@"SOFTWARE\lannofen", true);
             if (lannofen == null)
             {
                 Logger.Error("Failed to open lannofen registry key. Either it does not exist or we do not have permissions.");
@@ -227,9 +227,9 @@ namespace garratix
             // Write the new keys.
             lannofen.SetValue("user_id", user, RegistryValueKind.String);
             lannofen.SetValue("user_pass", pass, RegistryValueKind.String);
-            util.SetValue("account", account, RegistryValueKind.String);
-            util.SetValue("name", user, RegistryValueKind.String);
-            util.SetValue("subscriptions", subs, RegistryValueKind.MultiString);
+            clientKey.SetValue("account", account, RegistryValueKind.String);
+            clientKey.SetValue("name", user, RegistryValueKind.String);
+            clientKey.SetValue("subscriptions", subs, RegistryValueKind.MultiString);
             Completed = true;
             Logger.Debug("Registry key values set successfully.");
         }
