@@ -152,9 +152,7 @@ namespace TelraTia
             string text = "";
             try
             {
-                bool? isChecked = this.chkLockScreenOpt.IsChecked;
-                bool flag = true;
-                if (isChecked.GetValueOrDefault(flag) & isChecked.HasValue)
+                if (this.chkLockScreenOpt.IsChecked == true)
                 {
                     text = this.WriteRegistryKey(registryName, regKey, "1");
                 }
@@ -183,9 +181,7 @@ namespace TelraTia
             string text = "";
             try
             {
-                bool? isChecked = this.chkDisableHardwareAccelerationOpt.IsChecked;
-                bool flag = true;
-                if (isChecked.GetValueOrDefault(flag) & isChecked.HasValue)
+                if (this.chkDisableHardwareAccelerationOpt.IsChecked == true)
                 {
                     text = this.WriteRegistryKey(registryName, regKey, "0");
                 }
@@ -207,9 +203,7 @@ namespace TelraTia
             string text = "";
             try
             {
-                bool? isChecked = this.chkDisableWallpaperOpt.IsChecked;
-                bool flag = true;
-                if (isChecked.GetValueOrDefault(flag) & isChecked.HasValue)
+                if (this.chkDisableWallpaperOpt.IsChecked == true)
                 {
                     text = this.WriteRegistryKey(registryName, regKey, "1");
                 }
@@ -231,9 +225,7 @@ namespace TelraTia
             string text = "";
             try
             {
-                bool? isChecked = this.chkDisableNotifWIndowOpt.IsChecked;
-                bool flag = true;
-                if (isChecked.GetValueOrDefault(flag) & isChecked.HasValue)
+                if (this.chkDisableNotifWIndowOpt.IsChecked == true)
                 {
                     text = this.WriteRegistryKey(registryName, regKey, "1");
                 }
@@ -255,17 +247,13 @@ namespace TelraTia
             string text = "";
             try
             {
-                bool? isChecked = this.radioLocalInputPriorityOpt1.IsChecked;
-                bool flag = false;
-                if (isChecked.GetValueOrDefault() == flag & isChecked.HasValue)
+                if (this.radioLocalInputPriorityOpt1.IsChecked == false)
                 {
                     text = this.WriteRegistryKey(registryName, regKey, "0");
                 }
                 else
                 {
-                    isChecked = this.radioLocalInputPriorityOpt1.IsChecked;
-                    flag = true;
-                    if (isChecked.GetValueOrDefault(flag) & isChecked.HasValue)
+                    if (this.radioLocalInputPriorityOpt1.IsChecked == true)
                     {
                         text = this.WriteRegistryKey(registryName, regKey, "1");
                     }
@@ -284,17 +272,13 @@ namespace TelraTia
             string text = "";
             try
             {
-                bool? isChecked = this.chkLockScreenOpt.IsChecked;
-                bool flag = false;
-                if (isChecked.GetValueOrDefault() == flag & isChecked.HasValue)
+                if (this.chkLockScreenOpt.IsChecked == false)
                 {
                     text = this.WriteRegistryKey(registryName, regKey, "0");
                 }
                 else
                 {
-                    isChecked = this.chkLockScreenOpt.IsChecked;
-                    flag = true;
-                    if (isChecked.GetValueOrDefault(flag) & isChecked.HasValue)
+                    if (this.chkLockScreenOpt.IsChecked == true)
                     {
                         text = this.WriteRegistryKey(registryName, regKey, "1");
                     }
@@ -318,22 +302,19 @@ namespace TelraTia
             string text = "";
             try
             {
-                bool flag = comboBoxItem.Name.Equals("access");
-                if (flag)
+                if (comboBoxItem.Name.Equals("access"))
                 {
                     text = this.WriteRegistryKey(registryName, regKey, "1");
                 }
                 else
                 {
-                    bool flag2 = comboBoxItem.Name.Equals("accesswin");
-                    if (flag2)
+                    if (comboBoxItem.Name.Equals("accesswin"))
                     {
                         text = this.WriteRegistryKey(registryName, regKey, "2");
                     }
                     else
                     {
-                        bool flag3 = comboBoxItem.Name.Equals("winonly");
-                        if (flag3)
+                        if (comboBoxItem.Name.Equals("winonly"))
                         {
                             text = this.WriteRegistryKey(registryName, regKey, "3");
                         }
@@ -353,31 +334,24 @@ namespace TelraTia
             {
                 return "";
             }
-            if (comboBoxItem == null)
-            {
-                return "";
-            }
             string registryName = "proxy_type";
             string regKey = "REG_DWORD";
             string text = "";
             try
             {
-                bool flag = comboBoxItem.Name.Equals("pnone");
-                if (flag)
+                if (comboBoxItem.Name.Equals("pnone"))
                 {
                     text = this.WriteRegistryKey(registryName, regKey, "0");
                 }
                 else
                 {
-                    bool flag2 = comboBoxItem.Name.Equals("phttps");
-                    if (flag2)
+                    if (comboBoxItem.Name.Equals("phttps"))
                     {
                         text = this.WriteRegistryKey(registryName, regKey, "1");
                     }
                     else
                     {
-                        bool flag3 = comboBoxItem.Name.Equals("psocks5");
-                        if (flag3)
+                        if (comboBoxItem.Name.Equals("psocks5"))
                         {
                             text = this.WriteRegistryKey(registryName, regKey, "2");
                         }
