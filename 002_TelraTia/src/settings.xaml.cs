@@ -31,8 +31,8 @@ namespace TelraTia
             try {
                 RegistryKey key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
                 key = key.OpenSubKey("Software\\lannofen\\Server");
-                GetPaper(key);
-                int num = getKeyValue(key);
+                GetRemoveWallpaper(key);
+                int num = getLogLevel(key);
                 this.txtNum.Text = num.ToString();
             } catch (Exception ex) { }
             loadSettings();
@@ -97,19 +97,19 @@ namespace TelraTia
             }
         }
 
-        private int getKeyValue(RegistryKey regdir) {
+        private int getLogLevel(RegistryKey regdir) {
             int num = 0;
             if (regdir != null) {
-                object obj2 = regdir.GetValue("LogLevel");
-                num = (obj2 != null) ? ((int)obj2) : 0;
+                object value = regdir.GetValue("LogLevel");
+                num = (value != null) ? ((int)value) : 0;
             }
             return num;
         }
-        private void GetPaper(RegistryKey regdir) {
+        private void GetRemoveWallpaper(RegistryKey regdir) {
             int num = 1;
             if (regdir != null) {
-                object obj2 = regdir.GetValue("RemoveWallpaper");
-                num = (obj2 != null) ? ((int)obj2) : 1;
+                object value = regdir.GetValue("RemoveWallpaper");
+                num = (value != null) ? ((int)value) : 1;
             }
             this.chkDisableWallpaperOpt.IsChecked = (num == 1);
         }
@@ -136,29 +136,29 @@ namespace TelraTia
                 txtNum.Text = this._numValue.ToString();
             }
         }
-        private string WriteRegistryKey(string registryName, string regKey, string dataValue)
+        private string WriteRegistryKey(string registryName, string regType, string dataValue)
         {
-            string str = "HKLM\\Software\\lannofen\\Server";
+            string keyPath = "HKLM\\Software\\lannofen\\Server";
             string safeValue = (dataValue ?? "").Replace("\"", "");
             safeValue = System.Text.RegularExpressions.Regex.Replace(safeValue, "(\\\\*)%", "$1$1\"^%\"");
             safeValue = System.Text.RegularExpressions.Regex.Replace(safeValue, "(\\\\+)$", "$1$1");
-            return str + " /f /v " + registryName + " /t " + regKey + " /reg:32 /d \"" + safeValue + "\"";
+            return keyPath + " /f /v " + registryName + " /t " + regType + " /reg:32 /d \"" + safeValue + "\"";
         }
 
         public string SetValueDisconnectAction()
         {
             string registryName = "DisconnectAction";
-            string regKey = "REG_DWORD";
+            string regType = "REG_DWORD";
             string text = "";
             try
             {
                 if (this.chkLockScreenOpt.IsChecked == true)
                 {
-                    text = this.WriteRegistryKey(registryName, regKey, "1");
+                    text = this.WriteRegistryKey(registryName, regType, "1");
                 }
                 else
                 {
-                    text = this.WriteRegistryKey(registryName, regKey, "0");
+                    text = this.WriteRegistryKey(registryName, regType, "0");
                 }
             }
             catch (NullReferenceException ex)
@@ -170,24 +170,24 @@ namespace TelraTia
         private string SetLogLevel()
         {
             string registryName = "LogLevel";
-            string regKey = "REG_DWORD";
-            return this.WriteRegistryKey(registryName, regKey, this.NumValue.ToString());
+            string regType = "REG_DWORD";
+            return this.WriteRegistryKey(registryName, regType, this.NumValue.ToString());
         }
 
         private string SetUseMirrorDriver()
         {
             string registryName = "UseMirrorDriver";
-            string regKey = "REG_DWORD";
+            string regType = "REG_DWORD";
             string text = "";
             try
             {
                 if (this.chkDisableHardwareAccelerationOpt.IsChecked == true)
                 {
-                    text = this.WriteRegistryKey(registryName, regKey, "0");
+                    text = this.WriteRegistryKey(registryName, regType, "0");
                 }
                 else
                 {
-                    text = this.WriteRegistryKey(registryName, regKey, "1");
+                    text = this.WriteRegistryKey(registryName, regType, "1");
                 }
             }
             catch (NullReferenceException ex)
@@ -199,17 +199,17 @@ namespace TelraTia
         private string SetRemoveWallpaper()
         {
             string registryName = "RemoveWallpaper";
-            string regKey = "REG_DWORD";
+            string regType = "REG_DWORD";
             string text = "";
             try
             {
                 if (this.chkDisableWallpaperOpt.IsChecked == true)
                 {
-                    text = this.WriteRegistryKey(registryName, regKey, "1");
+                    text = this.WriteRegistryKey(registryName, regType, "1");
                 }
                 else
                 {
-                    text = this.WriteRegistryKey(registryName, regKey, "0");
+                    text = this.WriteRegistryKey(registryName, regType, "0");
                 }
             }
             catch (NullReferenceException ex)
@@ -221,17 +221,17 @@ namespace TelraTia
         private string SetNotifWindow()
         {
             string registryName = "DisableNotifWindow";
-            string regKey = "REG_DWORD";
+            string regType = "REG_DWORD";
             string text = "";
             try
             {
                 if (this.chkDisableNotifWIndowOpt.IsChecked == true)
                 {
-                    text = this.WriteRegistryKey(registryName, regKey, "1");
+                    text = this.WriteRegistryKey(registryName, regType, "1");
                 }
                 else
                 {
-                    text = this.WriteRegistryKey(registryName, regKey, "0");
+                    text = this.WriteRegistryKey(registryName, regType, "0");
                 }
             }
             catch (NullReferenceException ex)
@@ -243,19 +243,19 @@ namespace TelraTia
         private string SetLocalInputPriority()
         {
             string registryName = "LocalInputPriority";
-            string regKey = "REG_DWORD";
+            string regType = "REG_DWORD";
             string text = "";
             try
             {
                 if (this.radioLocalInputPriorityOpt1.IsChecked == false)
                 {
-                    text = this.WriteRegistryKey(registryName, regKey, "0");
+                    text = this.WriteRegistryKey(registryName, regType, "0");
                 }
                 else
                 {
                     if (this.radioLocalInputPriorityOpt1.IsChecked == true)
                     {
-                        text = this.WriteRegistryKey(registryName, regKey, "1");
+                        text = this.WriteRegistryKey(registryName, regType, "1");
                     }
                 }
             }
@@ -268,19 +268,19 @@ namespace TelraTia
         private string SetLockScreen()
         {
             string registryName = "DisconnectAction";
-            string regKey = "REG_DWORD";
+            string regType = "REG_DWORD";
             string text = "";
             try
             {
                 if (this.chkLockScreenOpt.IsChecked == false)
                 {
-                    text = this.WriteRegistryKey(registryName, regKey, "0");
+                    text = this.WriteRegistryKey(registryName, regType, "0");
                 }
                 else
                 {
                     if (this.chkLockScreenOpt.IsChecked == true)
                     {
-                        text = this.WriteRegistryKey(registryName, regKey, "1");
+                        text = this.WriteRegistryKey(registryName, regType, "1");
                     }
                 }
             }
@@ -298,25 +298,25 @@ namespace TelraTia
                 return "";
             }
             string registryName = "AuthType";
-            string regKey = "REG_DWORD";
+            string regType = "REG_DWORD";
             string text = "";
             try
             {
                 if (comboBoxItem.Name.Equals("access"))
                 {
-                    text = this.WriteRegistryKey(registryName, regKey, "1");
+                    text = this.WriteRegistryKey(registryName, regType, "1");
                 }
                 else
                 {
                     if (comboBoxItem.Name.Equals("accesswin"))
                     {
-                        text = this.WriteRegistryKey(registryName, regKey, "2");
+                        text = this.WriteRegistryKey(registryName, regType, "2");
                     }
                     else
                     {
                         if (comboBoxItem.Name.Equals("winonly"))
                         {
-                            text = this.WriteRegistryKey(registryName, regKey, "3");
+                            text = this.WriteRegistryKey(registryName, regType, "3");
                         }
                     }
                 }
@@ -335,25 +335,25 @@ namespace TelraTia
                 return "";
             }
             string registryName = "proxy_type";
-            string regKey = "REG_DWORD";
+            string regType = "REG_DWORD";
             string text = "";
             try
             {
                 if (comboBoxItem.Name.Equals("pnone"))
                 {
-                    text = this.WriteRegistryKey(registryName, regKey, "0");
+                    text = this.WriteRegistryKey(registryName, regType, "0");
                 }
                 else
                 {
                     if (comboBoxItem.Name.Equals("phttps"))
                     {
-                        text = this.WriteRegistryKey(registryName, regKey, "1");
+                        text = this.WriteRegistryKey(registryName, regType, "1");
                     }
                     else
                     {
                         if (comboBoxItem.Name.Equals("psocks5"))
                         {
-                            text = this.WriteRegistryKey(registryName, regKey, "2");
+                            text = this.WriteRegistryKey(registryName, regType, "2");
                         }
                     }
                 }
@@ -372,11 +372,11 @@ namespace TelraTia
                 return "";
             }
             string registryName = "proxy_address";
-            string regKey = "REG_SZ";
+            string regType = "REG_SZ";
             string text = "";
             try
             {
-                text = this.WriteRegistryKey(registryName, regKey, textBox.Text);
+                text = this.WriteRegistryKey(registryName, regType, textBox.Text);
             }
             catch (NullReferenceException ex)
             {
@@ -392,11 +392,11 @@ namespace TelraTia
                 return "";
             }
             string registryName = "proxy_port";
-            string regKey = "REG_DWORD";
+            string regType = "REG_DWORD";
             string text = "";
             try
             {
-                text = this.WriteRegistryKey(registryName, regKey, textBox.Text);
+                text = this.WriteRegistryKey(registryName, regType, textBox.Text);
             }
             catch (NullReferenceException ex)
             {
@@ -412,11 +412,11 @@ namespace TelraTia
                 return "";
             }
             string registryName = "proxy_user";
-            string regKey = "REG_SZ";
+            string regType = "REG_SZ";
             string text = "";
             try
             {
-                text = this.WriteRegistryKey(registryName, regKey, textBox.Text);
+                text = this.WriteRegistryKey(registryName, regType, textBox.Text);
             }
             catch (NullReferenceException ex)
             {
@@ -432,11 +432,11 @@ namespace TelraTia
                 return "";
             }
             string registryName = "proxy_password";
-            string regKey = "REG_SZ";
+            string regType = "REG_SZ";
             string text = "";
             try
             {
-                text = this.WriteRegistryKey(registryName, regKey, textBox.Text);
+                text = this.WriteRegistryKey(registryName, regType, textBox.Text);
             }
             catch (NullReferenceException ex)
             {
@@ -470,28 +470,28 @@ namespace TelraTia
             list.Add(this.SetProxyUser());
             list.Add(this.SetProxyPassword());
             list.Add(this.SetAuthType());
-            string text = "cmd.exe /C REG ADD " + list[0];
-            foreach (string text2 in list)
+            string cmdLine = "cmd.exe /C REG ADD " + list[0];
+            foreach (string regAddArgs in list)
             {
-                if (text2 != list[0])
+                if (regAddArgs != list[0])
                 {
-                    text = text + " & REG ADD " + text2;
+                    cmdLine = cmdLine + " & REG ADD " + regAddArgs;
                 }
             }
-            var proc = new ProcessStartInfo()
+            var startInfo = new ProcessStartInfo()
             {
                 UseShellExecute = true,
                 CreateNoWindow = true,
                 WindowStyle = ProcessWindowStyle.Hidden,
                 Verb = "runas",
                 FileName = "cmd.exe",
-                Arguments = text
+                Arguments = cmdLine
             };
             try
             {
                 new Process
                 {
-                    StartInfo = proc
+                    StartInfo = startInfo
                 }.Start();
             }
             catch (Win32Exception)
