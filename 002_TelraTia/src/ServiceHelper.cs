@@ -103,13 +103,13 @@ namespace TelraTia
         {
             string commandStart = "start";
             string enableStatus = "auto";
-            string disableCmd = DisableServices(enableStatus);
+            string enableCmd = DisableServices(enableStatus);
 
             string startCmd = StopServices(commandStart);
 
             // Start type is set to auto before the start commands run. A service still marked
             // disabled would refuse to start.
-            string fullCmdLine = "cmd.exe /C  " + disableCmd + " & " + startCmd;
+            string fullCmdLine = "cmd.exe /C  " + enableCmd + " & " + startCmd;
 
             Process process = new Process()
             {
