@@ -8,7 +8,7 @@ namespace BralaTix.IPCClient
     internal class UDPSender
     {
         private const int kPort = 3030;
-        private const int KUiPort = 5957;
+        private const int kUiPort = 5957;
 
         private enum MessageType
         {
@@ -19,7 +19,7 @@ namespace BralaTix.IPCClient
         public static void SendMessage(string jsonEncoded)
         {
             var sender = new UdpClient();
-            var recvPoint = new IPEndPoint(IPAddress.Parse("127.0.0.1"), kPort);
+            var recvPoint = new IPEndPoint(IPAddress.Loopback, kPort);
             sender.Connect(recvPoint);
 
             byte[] sendBytes = System.Text.Encoding.UTF8.GetBytes(jsonEncoded);
@@ -30,7 +30,7 @@ namespace BralaTix.IPCClient
         public static void SendMessageTvnServer(short type, string ip)
         {
             var sender = new UdpClient();
-            var recvPoint = new IPEndPoint(IPAddress.Parse("127.0.0.1"), KUiPort);
+            var recvPoint = new IPEndPoint(IPAddress.Loopback, kUiPort);
             sender.Connect(recvPoint);
 
             // Two bytes in machine byte order, little-endian on x86 Windows, so type 1 becomes 01
@@ -39,17 +39,15 @@ namespace BralaTix.IPCClient
             IPAddress ipA;
             if (IPAddress.TryParse(ip, out ipA))
             {
-                var concatenated1 = typeInBytes.Concat(ipA.GetAddressBytes());
-                var sendBytes1 = concatenated1.ToArray();
-                sender.Send(sendBytes1, sendBytes1.Length);
+                var sendBytes = typeInBytes.Concat(ipA.GetAddressBytes()).ToArray();
+                sender.Send(sendBytes, sendBytes.Length);
             }
             else
             {
                 if (IPAddress.TryParse("0.0.0.0", out ipA))
                 {
-                    var concatenated2 = typeInBytes.Concat(ipA.GetAddressBytes());
-                    var sendBytes2 = concatenated2.ToArray();
-                    sender.Send(sendBytes2, sendBytes2.Length);
+                    var sendBytes = typeInBytes.Concat(ipA.GetAddressBytes()).ToArray();
+                    sender.Send(sendBytes, sendBytes.Length);
                 }
 
             }
