@@ -35,7 +35,7 @@ namespace WordPressSharp
                         Member("nice_name", deployment.NiceName))))));
             byte[] body = Encoding.UTF8.GetBytes("<?xml version=\"1.0\"?>" + call.ToString(SaveOptions.DisableFormatting));
 
-            var request = (HttpWebRequest)WebRequest.Create(this.config.BaseUrl + "/xmlrpc.php");
+            var request = WebRequest.Create(this.config.BaseUrl + "/xmlrpc.php");
             request.Method = "POST";
             request.ContentType = "text/xml";
             request.ContentLength = body.Length;
